@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace UnityEngine.Advertisements
+{
+    /// <summary>
+    /// Wraps raw image bytes into a texture wrapper.
+    /// </summary>
+    internal interface ITextureCreator
+    {
+        TextureWrapper Create(byte[] bytes);
+    }
+}

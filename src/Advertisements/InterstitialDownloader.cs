@@ -1,0 +1,18 @@
+using UnityEngine.Cloud;
+using System;
+
+namespace UnityEngine.Advertisements
+{
+    /// <summary>
+    /// The result arrives asynchronously through the callback.
+    /// </summary>
+    internal interface IInterstitialDownloader
+    {
+        void Download(Action<InterstitialDescriptionDownloadResult> resultCallback);
+    }
+
+    internal interface IInterstitialDownloaderProvider
+    {
+        IInterstitialDownloader Provide(int attemptCount);
+    }   
+}

@@ -1,0 +1,24 @@
+using UnityEngine.Advertisements;
+using UnityEngine.Cloud;
+
+namespace UnityEngine.Cloud
+{
+    /// <summary>
+    /// HTTP verbs supported by the REST layer.
+    /// </summary>
+    internal enum RestVerb
+    {
+        Get,
+        Post
+    }
+
+    internal interface IRestProvider
+    {
+        IRest Provide();
+    }
+
+    internal interface IRest
+    {
+        void Execute(RestParams restParams);
+    }
+}
