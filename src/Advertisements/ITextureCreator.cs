@@ -9,4 +9,11 @@ namespace UnityEngine.Advertisements
     {
         TextureWrapper Create(byte[] bytes);
     }
+
+    /// <summary>
+    /// A texture made from image bytes.
+    /// </summary>
+    internal class TextureWrapper
+    {
+    }
 }

@@ -11,6 +11,13 @@ namespace UnityEngine.Advertisements
         void Download(Action<InterstitialDescriptionDownloadResult> resultCallback);
     }
 
+    /// <summary>
+    /// What one download of an interstitial's description gave.
+    /// </summary>
+    internal class InterstitialDescriptionDownloadResult
+    {
+    }
+
     internal interface IInterstitialDownloaderProvider
     {
         IInterstitialDownloader Provide(int attemptCount);

@@ -9,6 +9,13 @@ namespace UnityEngine.Advertisements
         InterstitialDescription Provide();
     }
 
+    /// <summary>
+    /// One interstitial ad as the server describes it.
+    /// </summary>
+    internal class InterstitialDescription
+    {
+    }
+
     internal enum InterstitialEventType
     {
         Displayed,

@@ -12,6 +12,13 @@ namespace UnityEngine.Cloud
         Post
     }
 
+    /// <summary>
+    /// What one REST call is made with.
+    /// </summary>
+    internal class RestParams
+    {
+    }
+
     internal interface IRestProvider
     {
         IRest Provide();

@@ -7,6 +7,13 @@ using System.Text;
 
 namespace UnityEngine.Cloud
 {
+    /// <summary>
+    /// A web request under way.
+    /// </summary>
+    internal interface IWWW
+    {
+    }
+
     internal interface IWWWCreator
     {
         IWWW Create(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCalback);
