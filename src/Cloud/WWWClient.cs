@@ -16,7 +16,7 @@ namespace UnityEngine.Cloud
 
     internal interface IWWWCreator
     {
-        IWWW Create(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCalback);
+        IWWW Create(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCallback);
     }
 
     /// <summary>
@@ -71,9 +71,9 @@ namespace UnityEngine.Cloud
         {
         }
 
-        public IWWW Create(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCalback)
+        public IWWW Create(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCallback)
         {
-            return new WWWWrapper(url, body, headers, resultCalback);
+            return new WWWWrapper(url, body, headers, resultCallback);
         }
     }
 
@@ -82,9 +82,9 @@ namespace UnityEngine.Cloud
         /// <summary>
         /// Creating the wrapper starts the request at once on a coroutine.
         /// </summary>
-        public WWWWrapper(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCalback)
+        public WWWWrapper(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCallback)
         {
-            CoroutineManager.StartCoroutine(Do(url, body, headers, resultCalback));
+            CoroutineManager.StartCoroutine(Do(url, body, headers, resultCallback));
         }
 
         IEnumerator Do(string url, byte[] body, Dictionary<string, string> headers, Action<WWWResponse> resultCallback)
